@@ -1,0 +1,121 @@
+using UnityEngine.SceneManagement;
+using UnityEngine;
+using UnityEngine.Advertisements;
+public class MenuNavigator : MonoBehaviour
+{
+    public stageSelec Stages;
+    /// <summary>
+    /// Index of the shown map, kept between 0 and maps.Length - 1 by "next" and "previous".
+    /// </summary>
+    int i;
+    // Start is called before the first frame update
+    void Start()
+    {
+        i = 0;
+    }
+
+    public void btncontol(string btn)
+    {
+        switch(btn)
+        {
+            case "play":
+                {
+                    SceneManager.LoadScene("stageSelection");
+                    break;
+                }
+            case "next":
+                {
+                    if (i + 1 == Stages.maps.Length)
+                    {
+
+                    }
+                    else
+                    {
+                        i++;
+                        // The index is changed before the call, because nextMap and prevMap take
+                        // the new index.
+                        Stages.nextMap(i);
+                    }
+
+                    break;
+                }
+            case "previous":
+                {
+                    if (i - 1 < 0)
+                    {
+
+                    }
+                    else
+                    {
+                        i--;
+                        Stages.prevMap(i);
+                    }
+                    break;
+                }
+            case "stages":
+                {
+                    Stages.stagesPanel.SetActive(true);
+                    break;
+                }
+            case "maps":
+                {
+                    Stages.stagesPanel.SetActive(false);
+                    Stages.mapsPanel.SetActive(true);
+                    break;
+                }
+            case "back":
+                {
+                    backFunc();
+                    break;
+                }
+            case "gameplay":
+                {
+                    SceneManager.LoadScene("gamePlay");
+                    break;
+                }
+            case "home":
+                {
+                    SceneManager.LoadScene("menu");
+                    break;
+                }
+            case "retry":
+                {
+                    SceneManager.LoadScene("gamePlay");
+                    break;
+
+                }
+            case "nextlvl":
+                {
+                    // Advances the saved level index by one. levelManager reads it on load and
+                    // needs a matching entry in levels.
+                    PlayerPrefs.SetInt("level", PlayerPrefs.GetInt("level")+1);
+                    SceneManager.LoadScene("gameplay");
+                    break;
+
+                }
+            case "char":
+                {
+                    Stages.charPanel.SetActive(true);
+                    break;
+                }
+            default: break;
+        }
+    }
+    
+    public void backFunc()
+    {
+
+        // Back goes from stages to maps, then from maps to the menu scene. With neither panel
+        // active it does nothing.
+        if(Stages.stagesPanel.active)
+        {
+            Stages.stagesPanel.SetActive(false);
+            Stages.mapsPanel.SetActive(true);
+        }
+        else if(Stages.mapsPanel.active)
+        {
+            
+            SceneManager.LoadScene("menu");
+        }
+    }
+}

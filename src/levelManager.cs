@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class levelManager : MonoBehaviour
+{
+    public GameObject[] maps;
+    public GameObject[] levels;
+    public int lvlnum;
+    public int mapnum;
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Hide everything first, so only the saved level and map stay active.
+        hideAlllevels();
+        hideAllMaps();
+        // Unset keys read as 0. Both indices must fall within their arrays.
+        lvlnum = PlayerPrefs.GetInt("level");
+        mapnum = PlayerPrefs.GetInt("map");
+        levels[lvlnum].SetActive(true);
+        maps[mapnum].SetActive(true);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    public void hideAllMaps()
+    {
+        foreach(GameObject g in maps)
+        {
+            g.SetActive(false);
+        }
+    }
+    public void hideAlllevels()
+    {
+        foreach(GameObject g in levels)
+        {
+            g.SetActive(false);
+        }
+    }
+}
