@@ -53,7 +53,7 @@ public class gameplayUI : MonoBehaviour
                 gamew = true;
             }
             btnPause.SetActive(false);
-            panelGameOver.SetActive(true);
+            panellvlComplete.SetActive(true);
         }
     }
 
@@ -68,11 +68,9 @@ public class gameplayUI : MonoBehaviour
                     {
                         Monotization.ShowAds();
                         pauseadcheck = true;
+                        pSpeed = new Vector3(Velocity.xSpeed, Velocity.ySpeed, Velocity.zSpeed);
                     }
                     
-                    // Resume restores from pSpeed, so a second pause before resume would store
-                    // zeros here.
-                    pSpeed = new Vector3(Velocity.xSpeed, Velocity.ySpeed, Velocity.zSpeed);
                     Velocity.xSpeed = 0;
                     Velocity.ySpeed = 0;
                     Velocity.zSpeed = 0;
