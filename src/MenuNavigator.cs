@@ -87,7 +87,7 @@ public class MenuNavigator : MonoBehaviour
             case "nextlvl":
                 {
                     // Advances the saved level index by one. levelManager reads it on load and
-                    // needs a matching entry in levels.
+                    // wraps it to the first level after the last.
                     PlayerPrefs.SetInt("level", PlayerPrefs.GetInt("level")+1);
                     SceneManager.LoadScene("gameplay");
                     break;

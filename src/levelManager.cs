@@ -12,8 +12,8 @@ public class levelManager : MonoBehaviour
         // Hide everything first, so only the saved level and map stay active.
         hideAlllevels();
         hideAllMaps();
-        // Unset keys read as 0. Both indices must fall within their arrays.
-        lvlnum = PlayerPrefs.GetInt("level");
+        // Unset keys read as 0. The map must fall within maps; a level past the last wraps to the first.
+        lvlnum = PlayerPrefs.GetInt("level") % levels.Length;
         mapnum = PlayerPrefs.GetInt("map");
         levels[lvlnum].SetActive(true);
         maps[mapnum].SetActive(true);

@@ -281,10 +281,15 @@ public class GameTests
     [Fact]
     public void NextLevelSavesTheLevelAfterAndLoadsGameplay()
     {
-        PlayerPrefs.SetInt("level", 1);
+        PlayerPrefs.SetInt("level", 2);
         Script<MenuNavigator>().btncontol("nextlvl");
-        Assert.Equal(2, PlayerPrefs.GetInt("level"));
+        Assert.Equal(3, PlayerPrefs.GetInt("level"));
         Assert.Equal(new[] { "gameplay" }, loads);
+        levelManager manager = Script<levelManager>();
+        manager.levels = Row(3);
+        manager.maps = Row(3);
+        Send("Start", manager);
+        Assert.Equal(new[] { true, false, false }, manager.levels.Select(g => g.active));
     }
 
     [Fact]
