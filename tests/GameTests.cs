@@ -70,6 +70,15 @@ public class GameTests
         return nav;
     }
 
+    static levelManager LevelScene()
+    {
+        levelManager manager = Script<levelManager>();
+        manager.levels = Row(3);
+        manager.maps = Row(3);
+        Send("Start", manager);
+        return manager;
+    }
+
     static gameplayUI Gameplay()
     {
         GameObject player = new GameObject("player") { tag = "Player" };
@@ -182,10 +191,7 @@ public class GameTests
     {
         PlayerPrefs.SetInt("level", 1);
         PlayerPrefs.SetInt("map", 2);
-        levelManager manager = Script<levelManager>();
-        manager.levels = Row(3);
-        manager.maps = Row(3);
-        Send("Start", manager);
+        levelManager manager = LevelScene();
         Assert.Equal(new[] { false, true, false }, manager.levels.Select(g => g.active));
         Assert.Equal(new[] { false, false, true }, manager.maps.Select(g => g.active));
     }
@@ -285,10 +291,7 @@ public class GameTests
         Script<MenuNavigator>().btncontol("nextlvl");
         Assert.Equal(3, PlayerPrefs.GetInt("level"));
         Assert.Equal(new[] { "gameplay" }, loads);
-        levelManager manager = Script<levelManager>();
-        manager.levels = Row(3);
-        manager.maps = Row(3);
-        Send("Start", manager);
+        levelManager manager = LevelScene();
         Assert.Equal(new[] { true, false, false }, manager.levels.Select(g => g.active));
     }
 
