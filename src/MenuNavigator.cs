@@ -7,11 +7,11 @@ public class MenuNavigator : MonoBehaviour
     /// <summary>
     /// Index of the shown map, kept between 0 and maps.Length - 1 by "next" and "previous".
     /// </summary>
-    int i;
+    int mapIndex;
     // Start is called before the first frame update
     void Start()
     {
-        i = 0;
+        mapIndex = 0;
     }
 
     public void btncontol(string btn)
@@ -25,30 +25,30 @@ public class MenuNavigator : MonoBehaviour
                 }
             case "next":
                 {
-                    if (i + 1 == Stages.maps.Length)
+                    if (mapIndex + 1 == Stages.maps.Length)
                     {
 
                     }
                     else
                     {
-                        i++;
+                        mapIndex++;
                         // The index is changed before the call, because nextMap and prevMap take
                         // the new index.
-                        Stages.nextMap(i);
+                        Stages.nextMap(mapIndex);
                     }
 
                     break;
                 }
             case "previous":
                 {
-                    if (i - 1 < 0)
+                    if (mapIndex - 1 < 0)
                     {
 
                     }
                     else
                     {
-                        i--;
-                        Stages.prevMap(i);
+                        mapIndex--;
+                        Stages.prevMap(mapIndex);
                     }
                     break;
                 }
