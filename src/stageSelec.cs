@@ -44,20 +44,20 @@ public class stageSelec : MonoBehaviour
     }
     
     /// <summary>
-    /// ii is the new map index, at least 1. It is saved and replaces map ii-1 in view.
+    /// The new map's index, at least 1. It is saved and replaces map mapIndex-1 in view.
     /// </summary>
-    public void nextMap(int ii)
+    public void nextMap(int mapIndex)
     {
-        PlayerPrefs.SetInt("map", ii);
-        maps[ii - 1].transform.position = movePoints[0].transform.position;
-        maps[ii].transform.position = movePoints[1].transform.position;
+        PlayerPrefs.SetInt("map", mapIndex);
+        maps[mapIndex - 1].transform.position = movePoints[0].transform.position;
+        maps[mapIndex].transform.position = movePoints[1].transform.position;
     }
     
-    public void prevMap(int ii)
+    public void prevMap(int mapIndex)
     {
-        PlayerPrefs.SetInt("map", ii);
-        maps[ii + 1].transform.position = movePoints[2].transform.position;
-        maps[ii].transform.position = movePoints[1].transform.position;
+        PlayerPrefs.SetInt("map", mapIndex);
+        maps[mapIndex + 1].transform.position = movePoints[2].transform.position;
+        maps[mapIndex].transform.position = movePoints[1].transform.position;
     }
 
     public void selectStage(int i)
